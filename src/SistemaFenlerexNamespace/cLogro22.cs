@@ -1,0 +1,53 @@
+#region Using directives
+#endregion
+
+namespace SistemaFenlerexNamespace
+{
+    /// <summary>
+    /// Descripción breve de cLogro22.
+    /// </summary>
+    public class cLogro22 : cLogroGenerico
+    {
+        cBaseExtendida dBaseExtendida;
+        public cLogro22(cBaseExtendida dBaseExtendida)
+            : base(dBaseExtendida)
+        {
+            this.dBaseExtendida = dBaseExtendida;
+            
+            switch (cPrefijo.GetTipoIdioma())
+            {
+                case cPrefijo.cTipoIdioma.SpanishPenisula:
+                    Descripcion = "Unlock all challenges until this one";
+                    break;
+                case cPrefijo.cTipoIdioma.SpanishMexico:
+                    Descripcion = "Obtener todos los logros anteriores a este";
+                    break;
+                case cPrefijo.cTipoIdioma.Italiano:
+                    Descripcion = "Obtener todos los logros anteriores a este";
+                    break;
+            }
+        }
+
+        protected override void TestComprobacion()
+        {
+            bool passed = true;
+            for (int i = 0; i < dBaseExtendida.SubGame.LogroManager.ListaLogros.Count; i++)
+            {
+                // The achievement skips itself, otherwise it could never pass while it is still
+                // locked.
+                if ((dBaseExtendida.SubGame.LogroManager.ListaLogros[i].Activado == false) && (dBaseExtendida.SubGame.LogroManager.ListaLogros[i] != this)) { passed = false; }
+            }
+            if (passed) { Activar(true); }
+        }
+
+        public override void DrawObtencionExtended()
+        {
+
+        }
+
+        public override void DrawDescripcionExtended()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,47 @@
+#region Using directives
+#endregion
+
+namespace SistemaFenlerexNamespace
+{
+    /// <summary>
+    /// Descripción breve de cLogro31.
+    /// </summary>
+    public class cLogro31 : cLogroGenerico
+    {
+        cBaseExtendida dBaseExtendida;
+        public cLogro31(cBaseExtendida dBaseExtendida)
+            : base(dBaseExtendida)
+        {
+            this.dBaseExtendida = dBaseExtendida;
+
+            Puntos = 100000;
+
+            switch (cPrefijo.GetTipoIdioma())
+            {
+                case cPrefijo.cTipoIdioma.SpanishPenisula:
+                    Descripcion = "Gloton: Come una estrella con el azul";
+                    break;
+                case cPrefijo.cTipoIdioma.SpanishMexico:
+                    Descripcion = "Gloton: Come una estrella con el azul";
+                    break;
+                case cPrefijo.cTipoIdioma.Italiano:
+                    Descripcion = "Gloton: Come una estrella con el azul";
+                    break;
+            }
+        }
+
+        protected override void TestComprobacion()
+        {
+        }
+
+        public override void DrawObtencionExtended()
+        {
+
+        }
+
+        public override void DrawDescripcionExtended()
+        {
+
+        }
+    }
+}
