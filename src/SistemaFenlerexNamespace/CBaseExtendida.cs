@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using LOGICA_NAMESPACE;
-using SistemaFenlerexNamespace.LOGICA_NAMESPACE;
 
 namespace SistemaFenlerexNamespace
 { 

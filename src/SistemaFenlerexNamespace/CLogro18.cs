@@ -1,4 +1,3 @@
-using SistemaFenlerexNamespace.LOGICA_NAMESPACE;
 using System.Linq;
 
 namespace SistemaFenlerexNamespace

@@ -1,4 +1,3 @@
-using SistemaFenlerexNamespace.LOGICA_NAMESPACE;
 
 namespace SistemaFenlerexNamespace
 {
