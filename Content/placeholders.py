@@ -19,9 +19,10 @@ LIST = os.path.join(HERE, "placeholders.txt")
 
 READER = "Microsoft.Xna.Framework.Content."
 SPRITESHEET_READER = "SpriteSheetRuntime.SpriteSheetReader, MegaUP"
-SIDE = 4  # textures and sprite-sheet regions are 4x4 pixels
+SIDE = 128  # textures and sprite-sheet regions are 128x128 pixels
 
 TRANSPARENT = (0, 0, 0, 0)
+OUTLINE = (160, 160, 160, 160)
 COLOURS = {"negro": (0, 0, 0, 255), "blanco": (255, 255, 255, 255), "invisible": TRANSPARENT}
 
 
@@ -110,16 +111,20 @@ def texture_data(width, height, pixels):
     return struct.pack("<iIII", 0, width, height, 1) + struct.pack("<I", len(raw)) + raw
 
 
-def colour_of(name):
-    return COLOURS.get(name.rsplit("/", 1)[-1], TRANSPARENT)
+def cell(name):
+    """negro, blanco and invisible are their colour; any other blank is transparent inside a
+    thin grey outline, so that where it lies on the screen can be seen."""
+    c = COLOURS.get(name.rsplit("/", 1)[-1])
+    if c is not None:
+        return [[c] * SIDE for _ in range(SIDE)]
+    edge = (0, SIDE - 1)
+    return [[OUTLINE if x in edge or y in edge else TRANSPARENT for x in range(SIDE)] for y in range(SIDE)]
 
 
 # ---- the four kinds ----
 
 def texture(name, regions):
-    c = colour_of(name)
-    pixels = [[c] * SIDE for _ in range(SIDE)]
-    return xnb([READER + "Texture2DReader"], (1, texture_data(SIDE, SIDE, pixels)))
+    return xnb([READER + "Texture2DReader"], (1, texture_data(SIDE, SIDE, cell(name))))
 
 
 def sound(name, regions):
@@ -195,10 +200,8 @@ def spritesheet(name, regions):
     table = struct.pack("<i", len(regions))
     for i, region in enumerate(regions):
         x, y = (i % columns) * SIDE, (i // columns) * SIDE
-        c = colour_of(region)
-        for yy in range(y, y + SIDE):
-            for xx in range(x, x + SIDE):
-                pixels[yy][xx] = c
+        for yy, row in enumerate(cell(region)):
+            pixels[y + yy][x:x + SIDE] = row
         table += string(region) + struct.pack("<4i", x, y, SIDE, SIDE)
     body = uleb(2) + texture_data(width, height, pixels) + table  # inline texture, then regions
     return xnb([SPRITESHEET_READER, READER + "Texture2DReader"], (1, body))

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Microsoft.Xna.Framework.Input;
+using SistemaFenlerexNamespace;
+using Xunit;
+
+namespace MegaUP.Tests
+{
+    public class ArranqueTests
+    {
+        [Fact]
+        public void ElJuegoLlegaAlMenuDeMundosConSusCincoMundos()
+        {
+            using (cJuegoDePrueba juego = new cJuegoDePrueba())
+            {
+                juego.IrAlMenu();
+
+                Assert.Equal("menuMundo", juego.Estado);
+                Assert.Equal(5, ((List<cMundoGenericoExtendido>)juego.Privado("listaMundos")).Count);
+                Assert.Equal(0f, juego.Base.Common.fondoPressStart.Fading);
+            }
+        }
+    }
+}
