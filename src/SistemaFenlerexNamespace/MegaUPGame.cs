@@ -477,6 +477,7 @@ namespace SistemaFenlerexNamespace
         void NuevoNivelAcabado()
         {
             //Acabado Normal
+            dBaseExtendida.NumKilometrosRecorridosDesdeElPrincipio += (int)dBaseExtendida.DistanciaActualRecorrida;
             dBase.AddNewHighScore(((int)dBaseExtendida.DistanciaMaximaRecorrida));
             sonidoPantallaAcabada.Play();
             estadoPartidaActual = cEstadoPartida.resumen;

@@ -10,7 +10,7 @@ namespace MegaUP.Tests
         [Fact]
         public void ElJuegoLlegaAlMenuDeMundosConSusCincoMundos()
         {
-            using (cJuegoDePrueba juego = new cJuegoDePrueba())
+            cJuegoDePrueba juego = cJuegoDePrueba.Arrancar();
             {
                 juego.IrAlMenu();
 
