@@ -117,7 +117,7 @@ namespace MegaUP.Tests
             }
         }
 
-        private static cTexto2D Pantalla(cJuegoDePrueba juego, string nombre)
+        internal static cTexto2D Pantalla(cJuegoDePrueba juego, string nombre)
         {
             object pantalla = cJuegoDePrueba.Campo(juego.SubJuego, typeof(cSubGamePlantilla), nombre);
             return (cTexto2D)cJuegoDePrueba.Campo(pantalla, pantalla.GetType(), "Texto");
