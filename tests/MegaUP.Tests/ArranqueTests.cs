@@ -11,13 +11,11 @@ namespace MegaUP.Tests
         public void ElJuegoLlegaAlMenuDeMundosConSusCincoMundos()
         {
             cJuegoDePrueba juego = cJuegoDePrueba.Arrancar();
-            {
-                juego.IrAlMenu();
+            juego.IrAlMenu();
 
-                Assert.Equal("menuMundo", juego.Estado);
-                Assert.Equal(5, ((List<cMundoGenericoExtendido>)juego.Privado("listaMundos")).Count);
-                Assert.Equal(0f, juego.Base.Common.fondoPressStart.Fading);
-            }
+            Assert.Equal("menuMundo", juego.Estado);
+            Assert.Equal(5, ((List<cMundoGenericoExtendido>)juego.Privado("listaMundos")).Count);
+            Assert.Equal(0f, juego.Base.Common.fondoPressStart.Fading);
         }
     }
 }
