@@ -143,6 +143,11 @@ namespace SistemaFenlerexNamespace
             pantallaCreditos.Draw();
             pantallaScores.Draw();
             pantallaLogros.Draw();
+            if (pantallaLogros.Fading > 0)
+            {
+                foreach (cLogroGenerico logro in LogroManager.ListaLogros)
+                    logro.DrawDescripcionExtended();
+            }
             pantallaOpciones.Draw();
             LogroManager.Draw();
             dBase.Common.fondoPressStart.Draw();
@@ -286,12 +291,7 @@ namespace SistemaFenlerexNamespace
                 listaFondosLogros[i].TextureName = logro.Activado ? "fondoBaseDescripcionLogroDesb" : "fondoBaseDescripcionLogro";
             }
             pantallaLogros.Texto.Texto = texto;
-            if (pantallaLogros.Update(activo))
-            {
-                for (int i = 0; i < LogroManager.ListaLogros.Count; i++)
-                    LogroManager.ListaLogros[i].DrawDescripcionExtended();
-                ComprobarVueltaDePantalla();
-            }
+            if (pantallaLogros.Update(activo)) ComprobarVueltaDePantalla();
         }
 
         /// <summary>
