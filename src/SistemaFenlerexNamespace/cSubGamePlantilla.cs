@@ -262,7 +262,7 @@ namespace SistemaFenlerexNamespace
             // Una base por logro, detrás de su línea: la de desbloqueado o la de bloqueado.
             for (int i = 0; i < LogroManager.ListaLogros.Count; i++)
             {
-                cFondo fondoLinea = new cFondo(dBase, "fondoBaseDescripcionLogro", new Vector2(512, -60 - 22 * i - 11), new Vector2(920, 21), cPrefijo.cTipoPrefijo.ninguno);
+                cFondo fondoLinea = new cFondo(dBase, "fondoBaseDescripcionLogro", new Vector2(512, -60 - 22 * i), new Vector2(920, 21), cPrefijo.cTipoPrefijo.ninguno);
                 listaFondosLogros.Add(fondoLinea);
                 pantallaLogros.ListaFondos.Insert(2 + i, fondoLinea);
             }

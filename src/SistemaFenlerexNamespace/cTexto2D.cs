@@ -5,8 +5,8 @@ namespace SistemaFenlerexNamespace
 {
     /// <summary>
     /// Texto sobre la pantalla virtual con la fuente del sistema. Size es la altura de una línea
-    /// en unidades virtuales; Position2D es el borde superior del texto, en su centro o a su
-    /// izquierda según relativeTo.
+    /// en unidades virtuales; Position2D es la mitad de la altura de la primera línea, en el
+    /// centro del texto o a su izquierda según relativeTo.
     /// </summary>
     public class cTexto2D
     {
@@ -46,7 +46,7 @@ namespace SistemaFenlerexNamespace
             PresentationParameters pantalla = dBase.Game.GraphicsDevice.PresentationParameters;
             Vector2 relacion = new Vector2(pantalla.BackBufferWidth / cBase.ANCHO_BASE, pantalla.BackBufferHeight / cBase.ALTO_BASE);
             float escala = Size / dBase.Fuente.LineSpacing * relacion.Y;
-            Vector2 origen = relativeTo == cRelative.centro ? new Vector2(dBase.Fuente.MeasureString(Texto).X / 2f, 0) : Vector2.Zero;
+            Vector2 origen = new Vector2(relativeTo == cRelative.centro ? dBase.Fuente.MeasureString(Texto).X / 2f : 0, dBase.Fuente.LineSpacing / 2f);
             dBase.SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             dBase.SpriteBatch.DrawString(dBase.Fuente, Texto, new Vector2(Position2D.X, -Position2D.Y) * relacion, Color * fading, 0, origen, escala, SpriteEffects.None, 0);
             dBase.SpriteBatch.End();
