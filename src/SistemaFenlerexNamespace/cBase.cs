@@ -26,7 +26,6 @@ namespace SistemaFenlerexNamespace
         private Game game;
         private cSubGamePlantilla subGame;
         private string gamePrefix;
-        private GraphicsDeviceManager graphicsDeviceManager;
 
         private Dictionary<string, Texture2D> diccionarioTexturas = new Dictionary<string, Texture2D>();
         private List<cCamera> listaCamaras = new List<cCamera>();
@@ -81,9 +80,9 @@ namespace SistemaFenlerexNamespace
             this.game = game;
             this.subGame = subGame;
             this.gamePrefix = gamePrefix;
-            this.graphicsDeviceManager = graphicsDeviceManager;
             subGame.GameServicesOn = gameServicesOn;
 
+            game.IsMouseVisible = true;
             RelacionResBase = game.GraphicsDevice.PresentationParameters.BackBufferWidth / ANCHO_BASE;
             spriteBatch = new SpriteBatch(game.GraphicsDevice);
             fuente = game.Content.Load<SpriteFont>("Fuentes/Fuente");
