@@ -83,7 +83,7 @@ namespace SistemaFenlerexNamespace
             subGame.GameServicesOn = gameServicesOn;
 
             game.IsMouseVisible = true;
-            RelacionResBase = game.GraphicsDevice.PresentationParameters.BackBufferWidth / ANCHO_BASE;
+            RelacionResBase = RelacionPantalla.X;
             spriteBatch = new SpriteBatch(game.GraphicsDevice);
             fuente = game.Content.Load<SpriteFont>("Fuentes/Fuente");
             input = new cInput(this);
@@ -109,6 +109,18 @@ namespace SistemaFenlerexNamespace
         public SpriteBatch SpriteBatch { get { return spriteBatch; } }
         public SpriteFont Fuente { get { return fuente; } }
         public cTexto2D TextoDebugExterno { get { return textoDebugExterno; } }
+
+        /// <summary>
+        /// Píxeles del back buffer por unidad de la pantalla virtual, en X y en Y.
+        /// </summary>
+        public Vector2 RelacionPantalla
+        {
+            get
+            {
+                PresentationParameters pantalla = game.GraphicsDevice.PresentationParameters;
+                return new Vector2(pantalla.BackBufferWidth / ANCHO_BASE, pantalla.BackBufferHeight / ALTO_BASE);
+            }
+        }
 
         public bool GameServicesOn
         {

@@ -133,11 +133,9 @@ namespace SistemaFenlerexNamespace
         /// </summary>
         private void Calcular()
         {
-            PresentationParameters pantalla = dBase.Game.GraphicsDevice.PresentationParameters;
-            float relacionX = pantalla.BackBufferWidth / cBase.ANCHO_BASE;
-            float relacionY = pantalla.BackBufferHeight / cBase.ALTO_BASE;
-            Vector2 tamano = cubicScale ? scale2D * MathHelper.Min(relacionX, relacionY) : scale2D * new Vector2(relacionX, relacionY);
-            destinationRect = new Rectangle((int)(position2D.X * relacionX), (int)(-position2D.Y * relacionY), (int)tamano.X, (int)tamano.Y);
+            Vector2 relacion = dBase.RelacionPantalla;
+            Vector2 tamano = cubicScale ? scale2D * MathHelper.Min(relacion.X, relacion.Y) : scale2D * relacion;
+            destinationRect = new Rectangle((int)(position2D.X * relacion.X), (int)(-position2D.Y * relacion.Y), (int)tamano.X, (int)tamano.Y);
             if (texture != null)
                 origin = new Vector2(texture.Width, texture.Height) / 2f;
             color = new Color(diffuseColor.X, diffuseColor.Y, diffuseColor.Z, fading);

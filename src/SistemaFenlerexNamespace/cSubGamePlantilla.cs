@@ -277,11 +277,20 @@ namespace SistemaFenlerexNamespace
 
         protected void UpdatePosicionScoresManager(bool activo)
         {
-            pantallaScores.Texto.Texto = GetTextoOnlineHighscores();
+            if (activo) pantallaScores.Texto.Texto = GetTextoOnlineHighscores();
             if (pantallaScores.Update(activo)) ComprobarVueltaDePantalla();
         }
 
         protected void UpdateListaDescripcionesLogros(bool activo)
+        {
+            if (activo) EscribirListaLogros();
+            if (pantallaLogros.Update(activo)) ComprobarVueltaDePantalla();
+        }
+
+        /// <summary>
+        /// Una línea por logro, sobre la base de desbloqueado o la de bloqueado.
+        /// </summary>
+        private void EscribirListaLogros()
         {
             string texto = "";
             for (int i = 0; i < LogroManager.ListaLogros.Count; i++)
@@ -291,7 +300,6 @@ namespace SistemaFenlerexNamespace
                 listaFondosLogros[i].TextureName = logro.Activado ? "fondoBaseDescripcionLogroDesb" : "fondoBaseDescripcionLogro";
             }
             pantallaLogros.Texto.Texto = texto;
-            if (pantallaLogros.Update(activo)) ComprobarVueltaDePantalla();
         }
 
         /// <summary>

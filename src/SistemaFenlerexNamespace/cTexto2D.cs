@@ -43,8 +43,7 @@ namespace SistemaFenlerexNamespace
         public void Draw()
         {
             if (fading <= 0 || string.IsNullOrEmpty(Texto)) return;
-            PresentationParameters pantalla = dBase.Game.GraphicsDevice.PresentationParameters;
-            Vector2 relacion = new Vector2(pantalla.BackBufferWidth / cBase.ANCHO_BASE, pantalla.BackBufferHeight / cBase.ALTO_BASE);
+            Vector2 relacion = dBase.RelacionPantalla;
             float escala = Size / dBase.Fuente.LineSpacing * relacion.Y;
             Vector2 origen = new Vector2(relativeTo == cRelative.centro ? dBase.Fuente.MeasureString(Texto).X / 2f : 0, dBase.Fuente.LineSpacing / 2f);
             dBase.SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
