@@ -17,8 +17,8 @@ namespace SistemaFenlerexNamespace
         Vector3 mainPosition = Vector3.Zero;
         static BasicEffect basicEffect = null;
         /// <summary>
-        /// Shared by every instance, so each constructor rewrites the same blend settings; the
-        /// values are identical each time.
+        /// Shared by every instance and set by the first light only: a blend state cannot change
+        /// once something has been drawn with it.
         /// </summary>
         static BlendState blendState= new BlendState();
 
@@ -46,18 +46,17 @@ namespace SistemaFenlerexNamespace
 
             fixedResolution = false;
 
-            // Zero source and SourceColor destination makes the result destination times source
-            // colour, so the light texture darkens or tints what is already drawn instead of
-            // adding to it.
-            blendState.AlphaSourceBlend = Blend.Zero;
-            blendState.ColorSourceBlend = blendState.AlphaSourceBlend;
-            blendState.AlphaDestinationBlend =Blend.SourceColor;
-            blendState.ColorDestinationBlend = blendState.AlphaDestinationBlend;
-
             // The effect is created once and reused by all lights; World, View and Projection are
             // set again before every draw.
             if (basicEffect == null)
             {
+                // Zero source and SourceColor destination makes the result destination times source
+                // colour, so the light texture darkens or tints what is already drawn instead of
+                // adding to it.
+                blendState.AlphaSourceBlend = Blend.Zero;
+                blendState.ColorSourceBlend = blendState.AlphaSourceBlend;
+                blendState.AlphaDestinationBlend =Blend.SourceColor;
+                blendState.ColorDestinationBlend = blendState.AlphaDestinationBlend;
                 basicEffect= new BasicEffect(dBase.Game.GraphicsDevice);
                 basicEffect.TextureEnabled = true;
                 basicEffect.VertexColorEnabled = false;

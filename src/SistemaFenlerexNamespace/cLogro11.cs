@@ -16,13 +16,13 @@ namespace SistemaFenlerexNamespace
             
             switch (cPrefijo.GetTipoIdioma())
             {
-                case cPrefijo.cTipoIdioma.SpanishPenisula:
+                case cPrefijo.cTipoIdioma.ingles:
                     Descripcion = "Finish world 3 in one minute max";
                     break;
-                case cPrefijo.cTipoIdioma.SpanishMexico:
+                case cPrefijo.cTipoIdioma.español:
                     Descripcion = "Termina mundo 3 con 1 minuto por nivel maximo";
                     break;
-                case cPrefijo.cTipoIdioma.Italiano:
+                case cPrefijo.cTipoIdioma.frances:
                     Descripcion = "Fini le monde 3 avec un max de 1 min par niveau";
                     break;
             }

@@ -16,13 +16,13 @@ namespace SistemaFenlerexNamespace
 
             switch (cPrefijo.GetTipoIdioma())
             {
-                case cPrefijo.cTipoIdioma.SpanishPenisula:
+                case cPrefijo.cTipoIdioma.ingles:
                     Descripcion = "Complete 6 levels from world 3 with min movements";
                     break;
-                case cPrefijo.cTipoIdioma.SpanishMexico:
+                case cPrefijo.cTipoIdioma.español:
                     Descripcion = "Completa 6 fases del mundo 3 en min movimientos";
                     break;
-                case cPrefijo.cTipoIdioma.Italiano:
+                case cPrefijo.cTipoIdioma.frances:
                     Descripcion = "Completa 6 fases del mundo 3 en min movimientos";
                     break;
             }

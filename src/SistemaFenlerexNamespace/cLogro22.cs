@@ -16,13 +16,13 @@ namespace SistemaFenlerexNamespace
             
             switch (cPrefijo.GetTipoIdioma())
             {
-                case cPrefijo.cTipoIdioma.SpanishPenisula:
+                case cPrefijo.cTipoIdioma.ingles:
                     Descripcion = "Unlock all challenges until this one";
                     break;
-                case cPrefijo.cTipoIdioma.SpanishMexico:
+                case cPrefijo.cTipoIdioma.español:
                     Descripcion = "Obtener todos los logros anteriores a este";
                     break;
-                case cPrefijo.cTipoIdioma.Italiano:
+                case cPrefijo.cTipoIdioma.frances:
                     Descripcion = "Obtener todos los logros anteriores a este";
                     break;
             }
@@ -31,10 +31,9 @@ namespace SistemaFenlerexNamespace
         protected override void TestComprobacion()
         {
             bool passed = true;
-            for (int i = 0; i < dBaseExtendida.SubGame.LogroManager.ListaLogros.Count; i++)
+            for (int i = 0; i < dBaseExtendida.SubGame.LogroManager.ListaLogros.IndexOf(this); i++)
             {
-                // The achievement skips itself, otherwise it could never pass while it is still
-                // locked.
+                // Only the achievements before this one count, as its description says.
                 if ((dBaseExtendida.SubGame.LogroManager.ListaLogros[i].Activado == false) && (dBaseExtendida.SubGame.LogroManager.ListaLogros[i] != this)) { passed = false; }
             }
             if (passed) { Activar(true); }

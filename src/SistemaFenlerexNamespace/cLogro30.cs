@@ -18,13 +18,13 @@ namespace SistemaFenlerexNamespace
 
             switch (cPrefijo.GetTipoIdioma())
             {
-                case cPrefijo.cTipoIdioma.SpanishPenisula:
+                case cPrefijo.cTipoIdioma.ingles:
                     Descripcion = "Placeholder";
                     break;
-                case cPrefijo.cTipoIdioma.SpanishMexico:
+                case cPrefijo.cTipoIdioma.español:
                     Descripcion = "Placeholder";
                     break;
-                case cPrefijo.cTipoIdioma.Italiano:
+                case cPrefijo.cTipoIdioma.frances:
                     Descripcion = "Placeholder";
                     break;
             }

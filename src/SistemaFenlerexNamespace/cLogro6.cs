@@ -15,13 +15,13 @@ namespace SistemaFenlerexNamespace
             this.dBaseExtendida = dBaseExtendida;
             switch (cPrefijo.GetTipoIdioma())
             {
-                case cPrefijo.cTipoIdioma.SpanishPenisula:
+                case cPrefijo.cTipoIdioma.ingles:
                     Descripcion = "Pick more than 500 stars";
                     break;
-                case cPrefijo.cTipoIdioma.SpanishMexico:
+                case cPrefijo.cTipoIdioma.español:
                     Descripcion = "Coge mas de 500 estrellas";
                     break;
-                case cPrefijo.cTipoIdioma.Italiano:
+                case cPrefijo.cTipoIdioma.frances:
                     Descripcion = "Atrappe plus de 500 etoiles";
                     break;
             }

@@ -16,13 +16,13 @@ namespace SistemaFenlerexNamespace
             
             switch (cPrefijo.GetTipoIdioma())
             {
-                case cPrefijo.cTipoIdioma.SpanishPenisula:
+                case cPrefijo.cTipoIdioma.ingles:
                     Descripcion = "Finish world 1 in one minute max";
                     break;
-                case cPrefijo.cTipoIdioma.SpanishMexico:
+                case cPrefijo.cTipoIdioma.español:
                     Descripcion = "Termina mundo 1 con 1 minuto por nivel maximo";
                     break;
-                case cPrefijo.cTipoIdioma.Italiano:
+                case cPrefijo.cTipoIdioma.frances:
                     Descripcion = "Fini le monde 1 avec un max de 1 min par niveau";
                     break;
             }

@@ -69,9 +69,8 @@ namespace SistemaFenlerexNamespace {
 
         public void ActivarLuz(cObjeto3D  planoAsociado, Vector2 sca1, Vector2 sca2, Vector2 offset, Color color, string tipo, float intensityA, float intensityB, float timeVariation, float speed, bool detras) {
             int indice = dinamic_listaLucesActivadas.Count;
-            // The check is indice + 1 >= MAX_LUCES, so activating when 129 lights are already
-            // active throws. At most 129 can be active at once.
-            if (indice + 1 >= MAX_LUCES) throw new Exception("MAX_LUCES es " + MAX_LUCES.ToString() + " > " + indice.ToString());
+            // Activating when all 130 lights are already active throws.
+            if (indice >= MAX_LUCES) throw new Exception("MAX_LUCES es " + MAX_LUCES.ToString() + " > " + indice.ToString());
             // The pool entry at the next free index is reused and reconfigured. Lights are never
             // released one at a time, only all together by Reset.
             dinamic_listaLucesActivadas.Add(static_listaLuces[indice]);
@@ -118,7 +117,7 @@ namespace SistemaFenlerexNamespace {
         }
 
         public void DrawfondoColorDelanteDeTodo() {
-            fondoNieblaTrasero.Draw();
+            fondoNieblaDelantero.Draw();
 
             if (dBaseExtendida.GlobalIlumination2D < 1.0f) {
                 for (int indice = 0; indice < dinamic_listaLucesActivadas.Count; indice++) {

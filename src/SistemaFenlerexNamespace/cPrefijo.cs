@@ -29,9 +29,9 @@ namespace SistemaFenlerexNamespace
             SPA,
             FR,
             DE,
-            en = EN, ingles = EN, INGLES = EN, SpanishPenisula = EN,
-            es = SPA, ES = SPA, español = SPA, CASTELLANO = SPA, SpanishMexico = SPA,
-            fr = FR, frances = FR, FRANCES = FR, Italiano = FR,
+            en = EN, ingles = EN, INGLES = EN,
+            es = SPA, ES = SPA, español = SPA, CASTELLANO = SPA,
+            fr = FR, frances = FR, FRANCES = FR,
             alemán = DE,
         }
 

@@ -34,13 +34,14 @@ namespace MegaUP.Tests
         }
 
         [Fact]
-        public void ElLogro22SoloSeDesbloqueaConTodosLosDemas()
+        public void ElLogro22SoloSeDesbloqueaConTodosLosAnteriores()
         {
             cJuegoDePrueba juego = cJuegoDePrueba.Arrancar();
             juego.IrAlMenu();
             List<cLogroGenerico> logros = juego.SubJuego.LogroManager.ListaLogros;
-            for (int i = 1; i < logros.Count; i++)
-                if (i != 21) Desbloquear(logros[i]);
+            // The ones after it stay locked.
+            for (int i = 1; i < 21; i++)
+                Desbloquear(logros[i]);
 
             juego.Avanzar(cJuegoDePrueba.FRAME);
             Assert.False(logros[21].Activado);
