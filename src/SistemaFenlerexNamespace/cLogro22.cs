@@ -34,7 +34,7 @@ namespace SistemaFenlerexNamespace
             for (int i = 0; i < dBaseExtendida.SubGame.LogroManager.ListaLogros.IndexOf(this); i++)
             {
                 // Only the achievements before this one count, as its description says.
-                if ((dBaseExtendida.SubGame.LogroManager.ListaLogros[i].Activado == false) && (dBaseExtendida.SubGame.LogroManager.ListaLogros[i] != this)) { passed = false; }
+                if (dBaseExtendida.SubGame.LogroManager.ListaLogros[i].Activado == false) { passed = false; }
             }
             if (passed) { Activar(true); }
         }
